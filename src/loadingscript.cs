@@ -1,13 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Always loads the scene named "1"; the saved level name is not read here.
+/// Loads the level that the level selection saved as leveltoload.
 /// </summary>
 public class loadingscript : MonoBehaviour {
 	string leveltobeloaded;
 	// Use this for initialization
 	void Start () {
-		Application.LoadLevel ("1");
+		leveltobeloaded=PlayerPrefs.GetString("leveltoload");
+		Application.LoadLevel (leveltobeloaded);
 	}
 	
 	// Update is called once per frame
