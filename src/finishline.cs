@@ -35,8 +35,7 @@ public class finishline : MonoBehaviour {
 	public GameObject playercar4;
 	public GameObject playercar5;
 	/// <summary>
-	/// Zero-based position index of the last place; a player index above it means the player
-	/// finished last.
+	/// Zero-based position index of the last place; the player or rival at it finished last.
 	/// </summary>
 	public int lastposnum;
 	public int levelnum;
@@ -200,17 +199,15 @@ PlayerPrefs.SetInt("finish",0);
 		
 		if(f==1){
 			// Player in last place loses; carelim 6 marks that no rival was eliminated.
-			if(playercar > lastposnum){
+			if(playercar == lastposnum){
 				Debug.Log("Norrobex - Show Ad");
 				Time.timeScale=0;
 				if(iscarwin == false){
 					levelloseGUI.SetActive(true);
 					iscarwin=true;
+					PlayerPrefs.SetInt("carelim",6);
+					AdmobManager.instance.showGameOverInterstitial();
 				}
-				// These two lines run on every frame while finished, so the interstitial request
-				// repeats.
-				PlayerPrefs.SetInt("carelim",6);
-				AdmobManager.instance.showGameOverInterstitial();
 			}
 			
 			// The first rival found in last place is eliminated; iscarwin stops a later check from
@@ -289,9 +286,8 @@ PlayerPrefs.SetInt("finish",0);
 		WheelHit hit1;
 		
 		if(mywc2.GetGroundHit(out hit1)||mywc3.GetGroundHit(out hit1) ||mywc4.GetGroundHit(out hit1) ||mywc5.GetGroundHit(out hit1) ||mywc6.GetGroundHit(out hit1) ){
-			// Requires finish to already be 1, so this branch only re-sets the flag and raises the
-			// wall.
-			if(hit1.collider.gameObject==finishlinee && f==1){
+			// Reaching the finish line raises the wall and sets finish; the next frame shows the result.
+			if(hit1.collider.gameObject==finishlinee && f==0){
 				carwall.SetActive(true);
 				PlayerPrefs.SetInt("finish",1);
 			}
