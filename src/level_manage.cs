@@ -21,8 +21,6 @@ public class level_manage : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// A saved level of 1 is handled again below, where it hides every overlay, same as level
-		// 10.
 		if(levelreached == 1)
 		{
 			level2.SetActive(false);
@@ -88,7 +86,7 @@ public class level_manage : MonoBehaviour {
 			level9.SetActive(false);
 		}
 		// Zero, from a fresh save, matches no case and leaves every overlay shown.
-		if(levelreached == 10 || levelreached == 1)
+		if(levelreached == 10)
 		{
 			level2.SetActive(false);
 			level3.SetActive(false);
