@@ -134,7 +134,7 @@ public class passenger_stop_manage : MonoBehaviour {
 			
 			if(hit5.collider.gameObject==stop1 && hit6.collider.gameObject==stop1 && hit7.collider.gameObject==stop1 && hit8.collider.gameObject==stop1 && isexit ==false){
 				Bus2.rigidbody.isKinematic=true;
-				Bus2.rigidbody.isKinematic=true;
+				anim.SetFloat("iswalk",1);
 				timeleft.islevelfailed=true;
 				StartCoroutine(waitonstop());
 				Debug.Log ("exit");
