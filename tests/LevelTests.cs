@@ -116,4 +116,14 @@ public class LevelTests : SceneTest
 		Assert.True(stop.levelcompleteGUI.activeSelf);
 		Assert.True(stop.levelcompletetext.activeSelf);
 	}
+
+	[Fact]
+	public void Bus2StoppingAtTheExitStopLetsThePassengerWalkOff()
+	{
+		passenger_stop_manage stop = Passengers("bus2", out WheelCollider[] wheels);
+		Rest(Shown(stop.stop1), wheels);
+		Host.Step();
+		Assert.True(stop.Bus2.rigidbody.isKinematic);
+		Assert.Equal(1, stop.GetComponent<Animator>().GetFloat("iswalk"));
+	}
 }

@@ -61,7 +61,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void LevelManageHidesTheOverlaysOfTheLevelsReachedOnly()
 	{
-		foreach ((int saved, int reached) in new[] { (0, 1), (4, 4) })
+		foreach ((int saved, int reached) in new[] { (0, 1), (4, 4), (1, 2) })
 		{
 			PlayerPrefs.SetInt("savedlevel", saved);
 			level_manage manage = Script<level_manage>("level_manage");
@@ -73,7 +73,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void LevelButtonSavesItsLevelAndOpensTheLoadingScene()
+	public void LevelButtonSavesItsLevelAndTheLoadingSceneLoadsIt()
 	{
 		level_selection button = Script<level_selection>("level_selection");
 		button.levelname = "3";
@@ -81,5 +81,8 @@ public class MenuTests : SceneTest
 		Host.Step();
 		Assert.Equal("3", PlayerPrefs.GetString("leveltoload"));
 		Assert.Equal("loadinglevel", Application.loadedLevelName);
+		Script<loadingscript>("loadingscript");
+		Host.Step();
+		Assert.Equal("3", Application.loadedLevelName);
 	}
 }

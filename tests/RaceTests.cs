@@ -50,4 +50,45 @@ public class RaceTests : SceneTest
 		Host.Step();
 		Assert.All(Enumerable.Range(1, 5), n => Assert.Equal(0, PlayerPrefs.GetInt("car" + n + "state")));
 	}
+
+	/// <summary>Level 2 with bus1, the positions of the player and the rivals 1 to 5, until the bus reaches the finish line.</summary>
+	static finishline Finish(params int[] positions)
+	{
+		PlayerPrefs.SetString("selectedbus", "bus1");
+		PlayerPrefs.SetInt("playercar", positions[0]);
+		for (int n = 1; n <= 5; n++) PlayerPrefs.SetInt("car" + n + "pos", positions[n]);
+		finishline race = Race(2);
+		race.mywc2 = race.playercar1.AddComponent<WheelCollider>();
+		race.mywc2.ground = Shown(race.finishlinee);
+		Steps(5);
+		Assert.True(race.carwall.activeSelf);
+		Assert.Equal(1, AdmobManager.instance.interstitials);
+		return race;
+	}
+
+	[Fact]
+	public void PlayerFinishingLastLosesAndAsksForOneAd()
+	{
+		finishline race = Finish(5, 0, 1, 2, 3, 4);
+		Assert.True(race.levelloseGUI.activeSelf);
+		Assert.False(race.levelwinGUI.activeSelf);
+		Assert.Equal(6, PlayerPrefs.GetInt("carelim"));
+	}
+
+	[Fact]
+	public void RivalFinishingLastIsEliminatedAndHiddenInTheNextLevel()
+	{
+		finishline race = Finish(2, 0, 1, 5, 3, 4);
+		Assert.True(race.levelwinGUI.activeSelf);
+		Assert.True(race.car3image.activeSelf);
+		Assert.Equal(new[] { 0, 0, 1, 0, 0 }, Enumerable.Range(1, 5).Select(n => PlayerPrefs.GetInt("car" + n + "state")));
+		Assert.Equal(3, PlayerPrefs.GetInt("carelim"));
+		Assert.Equal(0, Time.timeScale);
+
+		Application.LoadLevel("3");
+		Host.Step();
+		finishline next = Race(3);
+		Host.Step();
+		Assert.False(next.car3.activeSelf);
+	}
 }
