@@ -45,7 +45,8 @@ Scene(Application.loadedLevelName);
 Add<loadingscript>("loadingscript");
 Frames(1);
 
-Scene(Application.loadedLevelName + ", a parking level");
+Scene(Application.loadedLevelName);
+Console.WriteLine("(a parking level)");
 parking_manage parking = Add<parking_manage>("parking_manage");
 Timer();
 WheelCollider[] wheels = Wheels(parking.jeep1);
@@ -80,7 +81,7 @@ Frames(1);
 Rest(wheels, Shown(stop.stopstand));
 Frames(1);
 while (!walk.transform.position.Equals(door.transform.position)) Frames(1);
-Console.WriteLine("the passenger reaches the bus door after " + walk.transform.position);
+Console.WriteLine("the passenger reaches the bus door");
 stop.gameObject.SendMessage("OnTriggerEnter", door);
 Frames(1);
 Show();

@@ -137,8 +137,6 @@ namespace UnityEngine
 			float k = maxDistanceDelta / length;
 			return new Vector3(current.x + d.x * k, current.y + d.y * k, current.z + d.z * k);
 		}
-
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion
