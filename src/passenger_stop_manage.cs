@@ -145,6 +145,7 @@ public class passenger_stop_manage : MonoBehaviour {
 	/// One-second pause at the stop before the passenger gets off.
 	/// </summary>
 	IEnumerator waitonstop(){
+		isexit=true;
 		yield return new WaitForSeconds(1);
 		Instantiate(passengertoexit,exitpoint.transform.position,exitpoint.transform.rotation);
 		stop1.SetActive(false);
@@ -153,7 +154,6 @@ public class passenger_stop_manage : MonoBehaviour {
 		Bus.rigidbody.isKinematic=false;
 		Bus2.rigidbody.isKinematic=false;
 		issit=0;
-		isexit=true;
 
 		pssenger_done++;
 		Debug.Log(""+pssenger_done);

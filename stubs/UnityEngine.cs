@@ -159,14 +159,10 @@ namespace UnityEngine
 		/// <summary>Set by the host: the collider this wheel rests on, or null in the air.</summary>
 		public Collider ground;
 
-		/// <summary>
-		/// As in Unity's physics, no hit while the bus's Rigidbody (on the wheel's object) is
-		/// kinematic, nor while the wheel or the ground is inactive.
-		/// </summary>
+		/// <summary>A hit while the wheel rests on its ground, held still or not, and both are active.</summary>
 		public bool GetGroundHit(out WheelHit hit)
 		{
-			Rigidbody body = GetComponent<Rigidbody>();
-			bool touching = ground != null && gameObject.activeInHierarchy && ground.gameObject.activeInHierarchy && (body == null || !body.isKinematic);
+			bool touching = ground != null && gameObject.activeInHierarchy && ground.gameObject.activeInHierarchy;
 			hit = new WheelHit { collider = touching ? ground : null };
 			return touching;
 		}

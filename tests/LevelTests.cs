@@ -112,7 +112,7 @@ public class LevelTests : SceneTest
 		Assert.Equal(1, stop.GetComponent<Animator>().GetFloat("iswalk"));
 		Assert.False(stop.levelcompleteGUI.activeSelf);
 		Steps(20);
-		Assert.Contains(Host.objects, o => o.name == "passengertoexit(Clone)");
+		Assert.Single(Host.objects, o => o.name == "passengertoexit(Clone)");
 		Assert.True(stop.levelcompleteGUI.activeSelf);
 		Assert.True(stop.levelcompletetext.activeSelf);
 	}
