@@ -48,7 +48,8 @@ public class passenger_stop_manage : MonoBehaviour {
 	public GameObject levelcompletetext;
 	public int totalpassenger;
 	/// <summary>
-	/// Not reset in Start, so the count carries over if the level is left before completion.
+	/// Not reset in Start, which runs again as each next stop is shown; reset on completion and
+	/// when the level is left.
 	/// </summary>
 	public static int pssenger_done;
 	public static bool islevelcompleted;
@@ -171,6 +172,9 @@ public class passenger_stop_manage : MonoBehaviour {
 			ArrowGPS.target=nextpassneger;
 			cureentstoppassneger.SetActive(false);
 		}
+	}
+	void OnDestroy(){
+		pssenger_done=0;
 	}
 	/// <summary>
 	/// Counts passengers reaching the bus door; the bus is released once noofpassengers have

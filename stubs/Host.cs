@@ -20,7 +20,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Start once, then Update, on each enabled script of each active object; then each
-		/// coroutine whose wait has passed in scaled time; then a scene that was left goes.
+		/// coroutine whose wait has passed in scaled time; then a scene that was left goes, its started
+		/// scripts told OnDestroy.
 		/// </summary>
 		public static void Step(float seconds = 0.02f)
 		{
@@ -37,6 +38,8 @@ namespace UnityEngine
 				if (routine.at <= time && routines.Remove(routine) && routine.owner.gameObject.activeInHierarchy)
 					Resume(routine.owner, routine.routine);
 			if (unloading == null) return;
+			foreach (MonoBehaviour script in unloading.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.started))
+				script.Message("OnDestroy", null);
 			objects.RemoveAll(unloading.Contains);
 			routines.RemoveAll(r => unloading.Contains(r.owner.gameObject));
 			unloading = null;

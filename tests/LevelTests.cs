@@ -118,12 +118,22 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void Bus2StoppingAtTheExitStopLetsThePassengerWalkOff()
+	public void Bus2LetsThePassengerOffAndALevelLeftUnfinishedCountsAfreshWhenPlayedAgain()
 	{
 		passenger_stop_manage stop = Passengers("bus2", out WheelCollider[] wheels);
+		stop.totalpassenger = 2;
 		Rest(Shown(stop.stop1), wheels);
 		Host.Step();
 		Assert.True(stop.Bus2.rigidbody.isKinematic);
 		Assert.Equal(1, stop.GetComponent<Animator>().GetFloat("iswalk"));
+		Steps(110);
+		Assert.True(stop.nextpassneger.activeSelf);
+
+		Application.LoadLevel("mainmenu");
+		Host.Step();
+		stop = Passengers("bus2", out wheels);
+		Rest(Shown(stop.stop1), wheels);
+		Steps(60);
+		Assert.True(stop.levelcompleteGUI.activeSelf);
 	}
 }
