@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class moreapps : MonoBehaviour {
 
-	public moreapps() {
-
-	}
-
 	// Use this for initialization
 	void Start () {
 	

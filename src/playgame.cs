@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class playgame : MonoBehaviour {
 
-	public playgame() {
-
-	}
-
 	// Use this for initialization
 	void Start () {
 	

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class quitgame : MonoBehaviour {
 	
-	public quitgame() {
-
-	}
-
 	// Use this for initialization
 	void Start () {
 	
