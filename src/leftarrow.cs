@@ -22,7 +22,7 @@ public class leftarrow : MonoBehaviour {
 	public GameObject lock5text;
 	public Text locktext;
 	public int valueforlock;
-	private int isjeeplocked;
+	private int levelreached;
 	private bool isbusselected;
 	private bool iscar2unlocked;
 	private bool iscar3unlocked;
@@ -31,30 +31,30 @@ public class leftarrow : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Saved level decides which buses are unlocked: level N unlocks buses 2 to N.
-		isjeeplocked=PlayerPrefs.GetInt("savedlevel");
+		levelreached=PlayerPrefs.GetInt("savedlevel");
 		locktext= GetComponent<Text>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		Debug.Log(""+isjeeplocked);
+		Debug.Log(""+levelreached);
 		// Unlock flags are only ever set true, so recomputing them each frame is harmless.
-		if(isjeeplocked == 2)
+		if(levelreached == 2)
 		{
 			iscar2unlocked=true;
 		}
-		if(isjeeplocked == 3)
+		if(levelreached == 3)
 		{
 			iscar2unlocked=true;
 			iscar3unlocked=true;
 		}
-		if(isjeeplocked == 4)
+		if(levelreached == 4)
 		{
 			iscar2unlocked=true;
 			iscar3unlocked=true;
 			iscar4unlocked=true;
 		}
-		if(isjeeplocked == 5)
+		if(levelreached == 5)
 		{
 			iscar2unlocked=true;
 			iscar3unlocked=true;

@@ -35,7 +35,7 @@ public class passenger_stop_manage : MonoBehaviour {
 	public GameObject bus2_body;
 	
 	public GameObject stop1;
-	FollowTarget im;
+	FollowTarget passengerwalk;
 
 	public static bool isexit;
 	
@@ -83,7 +83,7 @@ public class passenger_stop_manage : MonoBehaviour {
 		islevelcompleted=false;
 		isexit=false;
 		anim = GetComponent<Animator>();
-		im=passengeronstop.GetComponent<FollowTarget>();
+		passengerwalk=passengeronstop.GetComponent<FollowTarget>();
 		
 	
 	}
@@ -103,7 +103,7 @@ public class passenger_stop_manage : MonoBehaviour {
 				timeleft.islevelfailed=true;
 				stop1.SetActive(true);
 				anim.SetFloat("iswalk",2);
-				im.enabled=true;
+				passengerwalk.enabled=true;
 				Bus.rigidbody.isKinematic=true;
 				Debug.Log ("stand");
 			}
@@ -128,7 +128,7 @@ public class passenger_stop_manage : MonoBehaviour {
 				timeleft.islevelfailed=true;
 				stop1.SetActive(true);
 				anim.SetFloat("iswalk",2);
-				im.enabled=true;
+				passengerwalk.enabled=true;
 				Bus2.rigidbody.isKinematic=true;
 				Debug.Log ("stand");
 			}
