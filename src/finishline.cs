@@ -46,16 +46,16 @@ public class finishline : MonoBehaviour {
 	public GameObject car3image;
 	public GameObject car4image;
 	public GameObject car5image;
-	bool iscarwin;
+	bool isresultshown;
 	public int count;
 	public GameObject exitGUI;
 	public GameObject pausemenu;
 	// Use this for initialization
 	void Start () {
-// iscarwin guards the result screen so only one outcome is shown per race, even though Update
+// isresultshown guards the result screen so only one outcome is shown per race, even though Update
 // keeps running.
 count=0;
-		iscarwin=false;
+		isresultshown=false;
 
 		// Time may still be frozen at zero from the previous level's result screen, so it is
 		// restored here.
@@ -189,7 +189,7 @@ PlayerPrefs.SetInt("finish",0);
 	void Update () {
 		// Positions are read from saved preferences every frame; another script writes them during
 		// the race.
-		int f=PlayerPrefs.GetInt("finish");
+		int finish=PlayerPrefs.GetInt("finish");
 		int car1pos=PlayerPrefs.GetInt("car1pos");
 		int car2pos= PlayerPrefs.GetInt("car2pos");
 		int car3pos= PlayerPrefs.GetInt("car3pos");
@@ -197,26 +197,26 @@ PlayerPrefs.SetInt("finish",0);
 		int car5pos= PlayerPrefs.GetInt("car5pos");
 		int playercar= PlayerPrefs.GetInt("playercar");
 		
-		if(f==1){
+		if(finish==1){
 			// Player in last place loses; carelim 6 marks that no rival was eliminated.
 			if(playercar == lastposnum){
 				Debug.Log("Norrobex - Show Ad");
 				Time.timeScale=0;
-				if(iscarwin == false){
+				if(isresultshown == false){
 					levelloseGUI.SetActive(true);
-					iscarwin=true;
+					isresultshown=true;
 					PlayerPrefs.SetInt("carelim",6);
 					AdmobManager.instance.showGameOverInterstitial();
 				}
 			}
 			
-			// The first rival found in last place is eliminated; iscarwin stops a later check from
+			// The first rival found in last place is eliminated; isresultshown stops a later check from
 			// also eliminating another.
 			if(car1pos==lastposnum){
-				if(!iscarwin){
+				if(!isresultshown){
 					Debug.Log("Norrobex - Show Ad");
 					PlayerPrefs.SetInt("ads",1);
-					iscarwin=true;
+					isresultshown=true;
 					Time.timeScale=0;
 					levelwinGUI.SetActive(true);
 					car1image.SetActive(true);
@@ -227,10 +227,10 @@ PlayerPrefs.SetInt("finish",0);
 				}
 				}
 			if(car2pos==lastposnum){
-				if(!iscarwin){
+				if(!isresultshown){
 					Debug.Log("Norrobex - Show Ad");
 					PlayerPrefs.SetInt("ads",1);
-					iscarwin=true;
+					isresultshown=true;
 					Time.timeScale=0;
 					levelwinGUI.SetActive(true);
 					car2image.SetActive(true);
@@ -240,8 +240,8 @@ PlayerPrefs.SetInt("finish",0);
 				}
 			}
 			if(car3pos==lastposnum){
-				if(!iscarwin){
-					iscarwin=true;
+				if(!isresultshown){
+					isresultshown=true;
 					Debug.Log("Norrobex - Show Ad");
 					PlayerPrefs.SetInt("ads",1);
 					Time.timeScale=0;
@@ -253,9 +253,9 @@ PlayerPrefs.SetInt("finish",0);
 				}
 			}
 			if(car4pos==lastposnum){
-				if(!iscarwin){
+				if(!isresultshown){
 					PlayerPrefs.SetInt("ads",1);
-					iscarwin=true;
+					isresultshown=true;
 					Debug.Log("Norrobex - Show Ad");
 					Time.timeScale=0;
 					levelwinGUI.SetActive(true);
@@ -266,9 +266,9 @@ PlayerPrefs.SetInt("finish",0);
 				}
 			}
 			if(car5pos==lastposnum){
-				if(!iscarwin){
+				if(!isresultshown){
 					PlayerPrefs.SetInt("ads",1);
-					iscarwin=true;
+					isresultshown=true;
 					Debug.Log("Norrobex - Show Ad");
 					Time.timeScale=0;
 					levelwinGUI.SetActive(true);
@@ -287,7 +287,7 @@ PlayerPrefs.SetInt("finish",0);
 		
 		if(mywc2.GetGroundHit(out hit1)||mywc3.GetGroundHit(out hit1) ||mywc4.GetGroundHit(out hit1) ||mywc5.GetGroundHit(out hit1) ||mywc6.GetGroundHit(out hit1) ){
 			// Reaching the finish line raises the wall and sets finish; the next frame shows the result.
-			if(hit1.collider.gameObject==finishlinee && f==0){
+			if(hit1.collider.gameObject==finishlinee && finish==0){
 				carwall.SetActive(true);
 				PlayerPrefs.SetInt("finish",1);
 			}
