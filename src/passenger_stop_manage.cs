@@ -51,7 +51,7 @@ public class passenger_stop_manage : MonoBehaviour {
 	/// Not reset in Start, which runs again as each next stop is shown; reset on completion and
 	/// when the level is left.
 	/// </summary>
-	public static int pssenger_done;
+	public static int passenger_done;
 	public static bool islevelcompleted;
 	public GameObject nextpassneger;
 	public GameObject nextpassnegercharacter;
@@ -156,15 +156,15 @@ public class passenger_stop_manage : MonoBehaviour {
 		Bus2.rigidbody.isKinematic=false;
 		issit=0;
 
-		pssenger_done++;
-		Debug.Log(""+pssenger_done);
+		passenger_done++;
+		Debug.Log(""+passenger_done);
 		// Last delivery completes the level; otherwise the next stop and passenger are shown after
 		// a further second.
-		if(pssenger_done == totalpassenger && timeleft.islevelfailed==false){
+		if(passenger_done == totalpassenger && timeleft.islevelfailed==false){
 			timeleft.islevelfailed=true;
 			levelcompleteGUI.SetActive(true);
 			levelcompletetext.SetActive(true);
-			pssenger_done=0;
+			passenger_done=0;
 		}else{
 		yield return new WaitForSeconds(1);
 			nextpassneger.SetActive(true);
@@ -174,7 +174,7 @@ public class passenger_stop_manage : MonoBehaviour {
 		}
 	}
 	void OnDestroy(){
-		pssenger_done=0;
+		passenger_done=0;
 	}
 	/// <summary>
 	/// Counts passengers reaching the bus door; the bus is released once noofpassengers have
